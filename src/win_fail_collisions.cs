@@ -42,7 +42,7 @@ public class win_fail_collisions : MonoBehaviour
 		minute = Mathf.Floor (Timer_left/60);
 		// Example: 75.4 seconds gives minute 1 and second 15.4, shown as 1:15.
 		second = Timer_left%60;
-		Timer_text.text = minute.ToString ("0")+":"+second.ToString("00");
+		Timer_text.text = minute.ToString ("0")+":"+Mathf.Floor (second).ToString("00");
 		if (Timer_left <= 20) {
 			Timer_text.GetComponent<Animator>().enabled = true;
 			Timer_text.color = Color.red;
@@ -51,7 +51,8 @@ public class win_fail_collisions : MonoBehaviour
 
 
 		//TIME OVER FAIL
-		if (Timer_left <=0f) {
+		// Only while time still runs: Update goes on at timeScale 0 and would set time_over again.
+		if (Timer_left <=0f && Time.timeScale > 0f) {
 			time_over = true;
 			Time.timeScale = 0f;
 			game_over_Panel.SetActive (true);
