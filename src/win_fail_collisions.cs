@@ -103,7 +103,7 @@ public class win_fail_collisions : MonoBehaviour
 		if (over_colid.gameObject.tag == "win1") //WIN PANEL OF LEVEL 1
 		{
 			AdsManager.Instance.ShowUnityAdd(); 
-			lvl_compl = 1;
+			lvl_compl = Mathf.Max (lvl_compl, 1);
 			game_win_Panel.SetActive (true);
 			rcc_Canvas1.SetActive (false);
 			print ("GAME WIN");
@@ -113,7 +113,7 @@ public class win_fail_collisions : MonoBehaviour
 		if (over_colid.gameObject.tag == "win2") //WIN PANEL OF LEVEL 2
 		{
 			AdsManager.Instance.ShowUnityAdd(); 
-			lvl_compl = 2;
+			lvl_compl = Mathf.Max (lvl_compl, 2);
 			game_win_Panel.SetActive (true);
 			rcc_Canvas1.SetActive (false);
 			print ("GAME WIN");

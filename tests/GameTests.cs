@@ -189,6 +189,9 @@ public class GameTests
 			Assert.False(Find("rcc_Canvas").activeSelf);
 			Assert.Equal(new[] { "advert: Unity video", "GAME WIN" }, this.Printed());
 		}
+		this.Play(1);
+		Run("player OnTriggerEnter win1");
+		Assert.Equal(3, win_fail_collisions.lvl_compl);
 	}
 
 	[Fact]
