@@ -24,17 +24,16 @@ public class levls_scene : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = true;
 		// test inverts the unlock check, so with test on, locked levels are shown as unlocked.
 		// Nothing here locks a button again.
-		if ((win_fail_collisions.lvl_compl >= 1 ^ this.test) == flag)
+		if (win_fail_collisions.lvl_compl >= 1 ^ this.test)
 		{
 			// Child index 1 is hidden once the level is unlocked.
 			this.level2.transform.GetChild(1).gameObject.SetActive(false);
 			this.level2.GetComponent<Animator>().enabled = true;
 			this.level2.GetComponent<Button>().interactable = true;
 		}
-		if ((win_fail_collisions.lvl_compl >= 2 ^ this.test) == flag)
+		if (win_fail_collisions.lvl_compl >= 2 ^ this.test)
 		{
 			this.level3.transform.GetChild(1).gameObject.SetActive(false);
 			this.level3.GetComponent<Animator>().enabled = true;
