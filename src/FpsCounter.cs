@@ -12,7 +12,7 @@ public class FpsCounter : MonoBehaviour
 
 	private void Start()
 	{
-		this.frameStartTime = (double)Time.realtimeSinceStartup;
+		this.frameStartTime = Time.realtimeSinceStartup;
 		this.bShow = true;
 	}
 
@@ -21,11 +21,11 @@ public class FpsCounter : MonoBehaviour
 		this.frame++;
 		// Real time keeps counting while timeScale is 0 during pause. fps is the number of frames
 		// in a window just over one second.
-		if ((double)Time.realtimeSinceStartup - this.frameStartTime > 1.0)
+		if (Time.realtimeSinceStartup - this.frameStartTime > 1.0)
 		{
-			this.fps = (float)this.frame;
+			this.fps = this.frame;
 			this.frame = 0;
-			this.frameStartTime = (double)Time.realtimeSinceStartup;
+			this.frameStartTime = Time.realtimeSinceStartup;
 		}
 		if (Input.GetKeyDown(KeyCode.F1))
 		{
