@@ -14,16 +14,16 @@ public class BillboardLaub : MonoBehaviour
 
 	private void Update()
 	{
-		Vector3 vector = this.mainCamTransform.InverseTransformPoint(this.cachedTransform.position);
+		Vector3 cameraSpacePosition = this.mainCamTransform.InverseTransformPoint(this.cachedTransform.position);
 		// A negative z in camera space means the object is behind the camera, so it is hidden
 		// there.
-		if (vector.z >= 0f)
+		if (cameraSpacePosition.z >= 0f)
 		{
-			Vector3 vector2 = this.mainCamTransform.position - this.cachedTransform.position;
+			Vector3 toCamera = this.mainCamTransform.position - this.cachedTransform.position;
 			// Zeroing x and z makes the target the camera's position at the object's own height,
 			// so it turns only about the vertical axis and stays upright.
-			vector2.x = (vector2.z = 0f);
-			this.cachedTransform.LookAt(this.mainCamTransform.position - vector2);
+			toCamera.x = toCamera.z = 0f;
+			this.cachedTransform.LookAt(this.mainCamTransform.position - toCamera);
 			base.GetComponent<Renderer>().enabled = true;
 		}
 		else

@@ -31,12 +31,12 @@ public class MouseLook : MonoBehaviour
     {
         if (this.axes == MouseLook.RotationAxes.MouseXAndY)
         {
-            float num = base.transform.localEulerAngles.y + Input.GetAxis("Mouse X") * this.sensitivityX;
+            float rotationX = base.transform.localEulerAngles.y + Input.GetAxis("Mouse X") * this.sensitivityX;
             this.rotationY += Input.GetAxis("Mouse Y") * this.sensitivityY;
             this.rotationY = Mathf.Clamp(this.rotationY, this.minimumY, this.maximumY);
             // Yaw is read back from the transform and is never clamped. Only pitch stays inside
             // minimumY to maximumY.
-            base.transform.localEulerAngles = new Vector3(-this.rotationY, num, 0f);
+            base.transform.localEulerAngles = new Vector3(-this.rotationY, rotationX, 0f);
         }
         else if (this.axes == MouseLook.RotationAxes.MouseX)
         {
