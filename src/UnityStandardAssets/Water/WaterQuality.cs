@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityStandardAssets.Water;
 
 namespace UnityStandardAssets.Water
 {
